@@ -80,8 +80,8 @@ namespace UnityEngine
             for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Frame();
         }
 
-        /// <summary>One frame: Start where due, fixed steps, Update, coroutines, and a scene load at its end.</summary>
-        public static void Frame()
+        /// <summary>One frame: Start where due, fixed steps, Update, coroutines, and a scene load at its end; true when it loaded one.</summary>
+        public static bool Frame()
         {
             frame++;
             foreach (GameObject go in Objects)
@@ -108,7 +108,9 @@ namespace UnityEngine
 
             Resume(r => (r.wait == null && r.frame < frame) || (r.wait is WaitForSeconds && now + 1e-6 >= r.until));
 
-            if (pendingScene.HasValue) LoadScene(pendingScene.Value);
+            if (!pendingScene.HasValue) return false;
+            LoadScene(pendingScene.Value);
+            return true;
         }
 
         static List<Behaviour> Behaviours(GameObject go)
