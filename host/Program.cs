@@ -33,7 +33,8 @@ public static class Program
 
 /// <summary>
 /// A player's commands: click a button, tap a board object, set a slider, wait.
-/// Each returns null when done, else why it was not.
+/// Each returns null when done, else why it was not. A player acts on a screen that has been
+/// drawn, so a frame runs before each click, tap and slider move.
 /// </summary>
 public static class Commands
 {
@@ -63,6 +64,7 @@ public static class Commands
 	/// <summary>Presses the button on the active object NAME, if it is interactable, then runs a frame.</summary>
 	public static string Click(string name)
 	{
+		Engine.Frame();
 		GameObject go = GameObject.Find(name);
 		Button button = go == null ? null : go.GetComponent<Button>();
 		if (button == null) return "no button " + name + " on the screen";
@@ -77,6 +79,7 @@ public static class Commands
 	/// <summary>Touches the board object NAME for one frame.</summary>
 	public static string Tap(string name)
 	{
+		Engine.Frame();
 		GameObject go = GameObject.Find(name);
 		if (go == null) return "nothing named " + name + " on the screen";
 		Engine.Tap(go);
@@ -86,6 +89,7 @@ public static class Commands
 	/// <summary>Moves the slider NAME to value, if it is interactable, then runs a frame.</summary>
 	public static string Set(string name, float value)
 	{
+		Engine.Frame();
 		GameObject go = GameObject.Find(name);
 		Slider slider = go == null ? null : go.GetComponent<Slider>();
 		if (slider == null) return "no slider " + name + " on the screen";

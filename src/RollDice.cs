@@ -34,6 +34,12 @@ public class RollDice : MonoBehaviour
 			playerArray[1] = computer;
 		}
 		playerSelected = 0;
+		// The computer carries enemyMovement, not MainPlayerMove, so its money gets the starting
+		// balance here when the key is missing, as MainPlayerMove.Start does for the others.
+		if (!PlayerPrefs.HasKey("Player2Money"))
+		{
+			PlayerPrefs.SetInt("Player2Money", 20000);
+		}
 	}
 
 	public void dice_roll()

@@ -206,7 +206,7 @@ public class TradeOfferPanelManager : MonoBehaviour
                     // is built. Otherwise both markers would stand on the same city.
                     Destroy(GameObject.Find("player2home" + TradeManagerScript.original_city_no));
                     total_money_p2 = total_money_p2 + offer_price;
-                    RollDice.playerArray[1].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + total_money_p2.ToString() + "/-";
+                    RollDice.playerArray[1].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + total_money_p2.ToString() + "/-";
                     PlayerPrefs.SetInt("Player2MoneyDual", total_money_p2);
                     // Ownership moves between the two per-player arrays. The seller's flag is
                     // cleared so the city is never counted as owned by both.
