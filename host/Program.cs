@@ -156,13 +156,14 @@ public sealed class Screen
 		return lines;
 	}
 
-	/// <summary>What a shown object shows: its text, or that it is a button or a slider.</summary>
+	/// <summary>What a shown object shows: its text, that it is a button or a slider, its sprite.</summary>
 	static IEnumerable<string> Content(GameObject go, Dictionary<string, string> look, string indent)
 	{
 		if (!go.activeInHierarchy) yield break;
 		if (look.TryGetValue("text", out string text)) yield return indent + go.name + " text " + text;
 		if (look.TryGetValue("button", out string button)) yield return indent + "button " + go.name + (button == "off" ? " (off)" : "");
 		if (look.TryGetValue("slider", out string slider)) yield return indent + "slider " + go.name + " " + slider;
+		if (look.TryGetValue("sprite", out string sprite)) yield return indent + go.name + " sprite " + sprite;
 	}
 
 	static Dictionary<string, string> Look(GameObject go)

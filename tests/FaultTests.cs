@@ -7,10 +7,7 @@ public class FaultTests
 	public void DualTradeShowsEachPlayersOwnMoney()
 	{
 		Game.Board(dual: true);
-		Game.Place(4);
-		Game.Roll(1);
-		Game.Wait(2);
-		Game.Click("endTurn");
+		Game.TaxAndEndTurn();
 		Game.Buy(1);
 		Game.Click("endTurn");
 		Game.Click("TradeBtn");

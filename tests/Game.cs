@@ -16,6 +16,7 @@ using Xunit;
 static class Game
 {
 	public static StringWriter Log;
+	static string prefsFile;
 
 	static Game()
 	{
@@ -25,7 +26,9 @@ static class Game
 	/// <summary>A new launch of the game at the menu; English is chosen unless it is a fresh install.</summary>
 	public static void Launch(bool english = true)
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt"));
+		if (prefsFile != null) File.Delete(prefsFile);
+		prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
 		if (english) PlayerPrefs.SetInt("lang", 1);
 		Log = new StringWriter();
 		Console.SetError(Log);
@@ -102,11 +105,12 @@ static class Game
 		return RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>();
 	}
 
-	/// <summary>Starts the token of the player whose turn it is on a chosen square.</summary>
-	public static void Place(int square)
+	/// <summary>Starts a token, else that of the player whose turn it is, on a chosen square.</summary>
+	public static void Place(int square, playerMoving token = null)
 	{
-		Token().playerMoveNo = square;
-		Token().transform.position = Scenes.Square(square);
+		token = token ?? Token();
+		token.playerMoveNo = square;
+		token.transform.position = Scenes.Square(square);
 	}
 
 	/// <summary>The player whose turn it is lands on the city at square from the one before it and buys it.</summary>
@@ -117,14 +121,19 @@ static class Game
 		Click("buy_Btn_cityPanel");
 	}
 
-	/// <summary>Player 1 lands on income tax (square 5) and ends the turn; the computer then rolls pips from where it stands.</summary>
-	public static void ComputerRolls(int pips, Func<bool> then = null)
+	/// <summary>The player whose turn it is lands on income tax (square 5) and ends the turn; the draws after the roll pass then.</summary>
+	public static void TaxAndEndTurn(Func<bool> then = null)
 	{
 		Place(4);
-		Roll(1);
+		Roll(1, then);
 		Wait(2);
-		Seed(() => UnityEngine.Random.Range(1, 7) == pips && (then == null || then()));
 		Click("endTurn");
+	}
+
+	/// <summary>Player 1 lands on income tax and ends the turn; the computer then rolls pips from where it stands and moves.</summary>
+	public static void ComputerRolls(int pips, Func<bool> then = null)
+	{
+		TaxAndEndTurn(() => UnityEngine.Random.Range(1, 7) == pips && (then == null || then()));
 		Moved();
 	}
 }
