@@ -35,7 +35,6 @@ public static partial class Scenes
 		Button english = Btn("EnglishBtn", null, langPanel), hindi = Btn("HindiBtn", null, langPanel);
 		english.GetComponent<Image>().sprite = highlight;
 		hindi.GetComponent<Image>().sprite = unhighlight;
-		Label("EnglishBtnTxt", "English", english.gameObject);
 		Glyph(Label("HindiBtnTxt", "हिंदी", hindi.gameObject), true);
 		Button[] langButtons = { english, hindi };
 		for (int i = 0; i < 2; i++)

@@ -121,7 +121,12 @@ namespace UnityEngine
             return list;
         }
 
-        internal static void Register(GameObject go) { objects.Add(go); }
+        /// <summary>An object made while the game runs wakes as its components are added.</summary>
+        internal static void Register(GameObject go)
+        {
+            objects.Add(go);
+            if (!building) go.awoken = go.activeInHierarchy;
+        }
 
         internal static void DestroyObject(GameObject go)
         {

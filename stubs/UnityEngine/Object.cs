@@ -56,9 +56,9 @@ namespace UnityEngine
             this.name = name;
             transform = Array.IndexOf(componentTypes, typeof(RectTransform)) >= 0 ? new RectTransform() : new Transform();
             Attach(transform);
+            Engine.Register(this);
             foreach (Type t in componentTypes)
                 if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
-            Engine.Register(this);
         }
 
         GameObject(string name, Transform transform)
