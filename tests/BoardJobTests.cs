@@ -49,6 +49,15 @@ public class BoardJobTests
 		Assert.False(Game.Shown("OneRoundCompletedPopup"));
 		Assert.Equal(1, Game.Token().playerMoveNo);
 		Assert.True(Game.Shown("cityPanel"));
+
+		Game.Click("buy_Btn_cityPanel");
+		Game.Place(35, RollDice.playerArray[1].GetComponent<playerMoving>());
+		Game.Seed(() => Random.Range(1, 7) == 1);
+		Game.Click("endTurn");
+		Game.Moved();
+		Assert.Equal("Computer passes 'Start', he will recieve ₹ 1000/-", Game.Label("one_round_popupTxt"));
+		Assert.Equal(21000, Game.Money("Player2Money"));
+		Assert.Equal("₹ 21000/-", Game.Label("player2Price"));
 	}
 
 	[Fact]
@@ -96,6 +105,17 @@ public class BoardJobTests
 		Game.Wait(2);
 		Assert.False(Game.Shown("RentPanel"));
 		Assert.True(Game.Shown("endTurn"));
+
+		Game.Board(dual: true);
+		Game.Buy(1);
+		Game.Click("endTurn");
+		Game.Roll(1);
+		Assert.Equal("Player 2", Game.Label("rentGiverName"));
+		Assert.Equal("Player 1", Game.Label("rentTakerName"));
+		Assert.Equal(19100, Game.Money("PlayerMoney"));
+		Assert.Equal(19900, Game.Money("Player2MoneyDual"));
+		Assert.Equal("₹ 19100/-", Game.Label("player1Price"));
+		Assert.Equal("₹ 19900/-", Game.Label("player2Price"));
 	}
 
 	[Fact]

@@ -187,14 +187,17 @@ public class RuleTests
 	[Fact]
 	public void LandingOnStartAfterSquare35PaysAndPassesTheTurn()
 	{
-		Game.Board();
+		Game.Board(dual: true);
+		Game.TaxAndEndTurn();
 		Game.Place(35);
 		Game.Roll(1);
 		Assert.Equal(0, Game.Token().playerMoveNo);
-		Assert.Equal(21000, Game.Money("PlayerMoney"));
+		Assert.Equal("Player 2 passes 'Start', s/he will recieve ₹ 1000/-", Game.Label("one_round_popupTxt"));
+		Assert.Equal(21000, Game.Money("Player2MoneyDual"));
+		Assert.Equal("₹ 21000/-", Game.Label("player2Price"));
 		Game.Click("one_round_popup_btn");
 		Engine.Frame();
-		Assert.Equal(1, RollDice.playerSelected);
+		Assert.Equal(0, RollDice.playerSelected);
 	}
 
 	[Fact]
