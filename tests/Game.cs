@@ -15,12 +15,13 @@ using Xunit;
 /// </summary>
 static class Game
 {
-	public static StringWriter Log;
 	static string prefsFile;
 
 	static Game()
 	{
 		Scenes.Register();
+		// The scripts' Debug.Log lines would only crowd the test output.
+		Console.SetError(TextWriter.Null);
 	}
 
 	/// <summary>A new launch of the game at the menu; English is chosen unless it is a fresh install.</summary>
@@ -30,8 +31,6 @@ static class Game
 		prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
 		if (english) PlayerPrefs.SetInt("lang", 1);
-		Log = new StringWriter();
-		Console.SetError(Log);
 		typeof(spalshscript).GetField("isFirstTime", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		MainMenu.isPlayingTypeDual = false;
 		Admanager.isRewarded = false;

@@ -92,7 +92,7 @@ namespace UnityEngine
     public static class Input
     {
         /// <summary>True during the frame in which the start taps the board.</summary>
-        public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.Tapping; }
+        public static bool GetMouseButtonDown(int button) { return button == 0 && Engine.TappedObject != null; }
 
         public static Vector3 mousePosition { get { return new Vector3(); } }
     }

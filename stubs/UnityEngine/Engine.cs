@@ -32,7 +32,10 @@ namespace UnityEngine
         /// <summary>Game time that one frame lets pass at a time scale of 1.</summary>
         public const float FrameTime = 0.02f;
 
+        /// <summary>A copy of the scene's objects, safe to walk while scripts make and destroy objects.</summary>
         public static IReadOnlyList<GameObject> Objects { get { return objects.ToArray(); } }
+        /// <summary>The scene's objects themselves, for look-ups that change nothing.</summary>
+        internal static List<GameObject> Live { get { return objects; } }
         public static int SceneIndex { get; private set; } = -1;
 
         /// <summary>Registers the code that builds and wires scene index, as a scene file would.</summary>
@@ -71,7 +74,6 @@ namespace UnityEngine
             finally { tapped = null; }
         }
 
-        internal static bool Tapping { get { return tapped != null; } }
         internal static GameObject TappedObject { get { return tapped; } }
 
         /// <summary>Runs frames until that much game time has passed, or for that much frame time while the game is paused.</summary>
@@ -176,8 +178,8 @@ namespace UnityEngine
             go.awoken = true;
             foreach (Behaviour b in Behaviours(go))
             {
-                if (first) Send(b, "Awake");
-                if (b.enabled) Send(b, "OnEnable");
+                if (first) WakeBehaviour(b);
+                else if (b.enabled) Send(b, "OnEnable");
             }
         }
 

@@ -114,7 +114,7 @@ namespace UnityEngine
         /// <summary>The first active object of that name, or null.</summary>
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in Engine.Objects)
+            foreach (GameObject go in Engine.Live)
                 if (go.name == name && go.activeInHierarchy) return go;
             return null;
         }
@@ -122,7 +122,7 @@ namespace UnityEngine
         /// <summary>The first active object with that tag, or null.</summary>
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (GameObject go in Engine.Objects)
+            foreach (GameObject go in Engine.Live)
                 if (go.tag == tag && go.activeInHierarchy) return go;
             return null;
         }
@@ -151,7 +151,13 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-        internal Component CloneFor() { return (Component)MemberwiseClone(); }
+        /// <summary>A copy for a cloned object; a behaviour copied starts anew, as Unity's clones do.</summary>
+        internal Component CloneFor()
+        {
+            Component copy = (Component)MemberwiseClone();
+            if (copy is Behaviour b) b.started = false;
+            return copy;
+        }
     }
 
     public class Transform : Component
