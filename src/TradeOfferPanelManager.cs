@@ -41,6 +41,7 @@ public class TradeOfferPanelManager : MonoBehaviour
     /// </summary>
     void OnEnable ()
     {
+        offerAccepted = false;
         otherPlayerAcceptanceText.text = string.Empty;
         playerOffer.text = "₹ 0";
         slider.value = 0;
@@ -471,9 +472,8 @@ public class TradeOfferPanelManager : MonoBehaviour
                 }
                 offer_btn.interactable = false;
                 slider.interactable = false;
-                // Once a trade completes, offerAccepted blocks any further offer until cancelBtn
-                // or the dual-game path clears it. This stops a second click from buying the same
-                // city twice.
+                // Once a trade completes, offerAccepted blocks any further offer until the panel
+                // opens again. This stops a second click from buying the same city twice.
                 offerAccepted = true;
                 tradeOfferPanel.SetActive(false);
                 tradeCompletedPanel.SetActive(true);

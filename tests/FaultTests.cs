@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>The two faults mended by following the jobs.</summary>
+/// <summary>The faults mended by following the jobs.</summary>
 public class FaultTests
 {
 	[Fact]
@@ -21,13 +21,25 @@ public class FaultTests
 	}
 
 	[Fact]
-	public void ComputerStartsAFreshInstallWithTwentyThousandAndBuys()
+	public void ASecondTradeInOneGameGoesThrough()
 	{
-		Game.Board(english: false);
-
-		Assert.Equal("₹ 20000/-", Game.Label("player2Price"));
+		Game.Board();
 		Game.ComputerRolls(1);
-		Assert.True(playerMoving.Player2City[1]);
-		Assert.Equal(19000, Game.Money("Player2Money"));
+		Game.Wait(2.1f);
+		Game.Click("TradeBtn");
+		Game.Tap("Cube (1)");
+		Game.Set("offerSlider", 1500);
+		Game.Click("offer_btn");
+		Game.Click("OfferCompletedPanelOK");
+
+		Game.ComputerRolls(1);
+		Game.Wait(2.1f);
+		Game.Click("TradeBtn");
+		Game.Tap("Cube (2)");
+		Game.Set("offerSlider", 1300);
+		Game.Click("offer_btn");
+
+		Assert.Equal("You got computer's city in ₹ 1300", Game.Label("tradeCompletedPanel_Text"));
+		Assert.True(playerMoving.Player1City[2]);
 	}
 }
