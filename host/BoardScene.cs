@@ -347,5 +347,13 @@ public static partial class Scenes
 		player2.total_PriceTxt = player2Price;
 		player2.player_2PriceTxt = player1Price;
 		computer.ComputerMortPanel = ComputerMortPanel;
+		// The computer's own city panel, with its own texts and buttons: player 1 has no say in its purchase.
+		computer.cityPanel = Make("ComputerCityPanel", null, false);
+		computer.CityNameTxt = Label("CityNameTxt", "", computer.cityPanel);
+		computer.RentTxt = Label("RentTxt", "", computer.cityPanel);
+		computer.MortgageTxt = Label("MortgageTxt", "", computer.cityPanel);
+		computer.PriceText = Label("PriceText", "", computer.cityPanel);
+		computer.buy_btn = Btn("buy_btn", computer.buyP2, computer.cityPanel).gameObject;
+		computer.auction_btn = Btn("auction_btn", computer.auctionP2, computer.cityPanel).gameObject;
 	}
 }

@@ -223,15 +223,22 @@ public class BoardJobTests
 		Game.ComputerRolls(1);
 		Assert.Equal(1, RollDice.playerSelected);
 		Assert.False(Game.On("TradeBtn"));
+		Assert.True(Game.Shown("ComputerCityPanel"));
+		Assert.False(Game.Shown("buy_Btn_cityPanel") || Game.Shown("auctionBtn"));
 		Assert.Equal("Agra", Game.Label("CityNameTxt"));
+		int money = Game.Money("PlayerMoney");
+		Game.Click("buy_btn");
+		Game.Click("auction_btn");
+		Assert.Equal(money, Game.Money("PlayerMoney"));
 		Assert.Equal(19000, Game.Money("Player2Money"));
 		Assert.Equal("₹ 19000/-", Game.Label("player2Price"));
+		Assert.False(playerMoving.Player1City[1]);
 		Assert.True(playerMoving.Player2City[1]);
 		Assert.Equal("player2home1", GameObject.Find("Cube (1)").tag);
 		Assert.True(Game.Shown("player2home1"));
 
 		Game.Wait(2.1f);
-		Assert.False(Game.Shown("cityPanel"));
+		Assert.False(Game.Shown("ComputerCityPanel"));
 		Assert.Equal(0, RollDice.playerSelected);
 		Assert.True(Game.Shown("diceBtn"));
 	}
