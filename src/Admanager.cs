@@ -24,12 +24,17 @@ public class Admanager : MonoBehaviour
 
 	public void ShowFacebookFullScreenAd()
 	{
-		interstitialAd = new InterstitialAd(fullScreenPlacementId);
-		interstitialAd.LoadAd();
-		if (interstitialAd.IsValid())
+		InterstitialAd ad = new InterstitialAd(fullScreenPlacementId);
+		interstitialAd = ad;
+		// The ad loads in the background: it is shown once it has loaded.
+		ad.InterstitialAdDidLoad = delegate()
 		{
-			interstitialAd.Show();
-		}
+			if (ad.IsValid())
+			{
+				ad.Show();
+			}
+		};
+		ad.LoadAd();
 	}
 
 	public void ShowRewardedVideo()

@@ -22,6 +22,7 @@ namespace UnityEngine
         static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly Dictionary<int, Action> scenes = new Dictionary<int, Action>();
+        static readonly List<Action> later = new List<Action>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static bool building;
         static int? pendingScene;
@@ -58,6 +59,9 @@ namespace UnityEngine
 
         internal static void RequestScene(int index) { pendingScene = index; }
 
+        /// <summary>Work a service outside the scenes finishes in the background: it runs at the end of the next frame, whatever scene is loaded.</summary>
+        public static void Later(Action work) { later.Add(work); }
+
         /// <summary>A game object kept out of the scene, as a prefab asset is.</summary>
         public static GameObject Prefab(string name)
         {
@@ -82,7 +86,7 @@ namespace UnityEngine
             for (int i = 0; i < Math.Round(seconds / FrameTime); i++) Frame();
         }
 
-        /// <summary>One frame: Start where due, fixed steps, Update, coroutines, and a scene load at its end; true when it loaded one.</summary>
+        /// <summary>One frame: Start where due, fixed steps, Update, coroutines, background work, and a scene load at its end; true when it loaded one.</summary>
         public static bool Frame()
         {
             frame++;
@@ -109,6 +113,9 @@ namespace UnityEngine
                     if (b.started && b.enabled && go.activeInHierarchy) Send(b, "Update");
 
             Resume(r => (r.wait == null && r.frame < frame) || (r.wait is WaitForSeconds && now + 1e-6 >= r.until));
+            Action[] due = later.ToArray();
+            later.Clear();
+            foreach (Action work in due) work();
 
             if (!pendingScene.HasValue) return false;
             LoadScene(pendingScene.Value);
