@@ -282,11 +282,6 @@ public static partial class Scenes
 			p.RentValue = RentValue;
 			p.MortgageValue = MortgageValue;
 			p.PriceValue = PriceValue;
-			p.CityNameTxt = CityNameTxt;
-			p.RentTxt = RentTxt;
-			p.MortgageTxt = MortgageTxt;
-			p.PriceText = PriceText;
-			p.cityPanel = cityPanel;
 			p.RentPanel = RentPanel;
 			p.income_CommunityPanel = income_CommunityPanel;
 			p.AuctionPanel = AuctionPanel;
@@ -331,6 +326,11 @@ public static partial class Scenes
 			h.rulesPanel = rulesPanel;
 			h.InternetCheckPopup = InternetCheckPopup;
 			h.endTurn = endTurn;
+			h.CityNameTxt = CityNameTxt;
+			h.RentTxt = RentTxt;
+			h.MortgageTxt = MortgageTxt;
+			h.PriceText = PriceText;
+			h.cityPanel = cityPanel;
 			h.buy_Btn_cityPanel = buy;
 			h.jail_PayBtn = jail_PayBtn;
 			h.jail_RollBtn = jail_RollBtn;
