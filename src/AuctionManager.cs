@@ -183,8 +183,11 @@ public class AuctionManager : MonoBehaviour
 
 
 		// Adds a listener to the main slider and invokes a method when the value changes.
+		// The one added when the panel last opened goes first, so a change calls it only once.
+		sliderP1.onValueChanged.RemoveAllListeners();
 		sliderP1.onValueChanged.AddListener(delegate { ValueCheckedSliderP1(); });
 
+		sliderP2.onValueChanged.RemoveAllListeners();
 		sliderP2.onValueChanged.AddListener(delegate { ValueCheckedSliderP2(); });
 
 
@@ -311,9 +314,10 @@ public class AuctionManager : MonoBehaviour
 		bidBtnP1.interactable = false;
 		foldBtnP1.interactable = false;
 		sliderP1.interactable = false;
-		bidBtnP2.interactable = true;
-		foldBtnP2.interactable = true;
-		sliderP2.interactable = true;
+		// Player 2 answers only a bid it can meet; otherwise waitForPlayer1 settles the auction.
+		bidBtnP2.interactable = priceP2 >= Bid_price1;
+		foldBtnP2.interactable = priceP2 >= Bid_price1;
+		sliderP2.interactable = priceP2 >= Bid_price1;
 
 
 	}
@@ -470,7 +474,7 @@ public class AuctionManager : MonoBehaviour
 				max = Bid_price1;
 				maxValueOfPlayer = 1;
 				extraMoney = PlayerPrefs.GetInt("PlayerMoney");
-				if (extraMoney > Bid_price1)
+				if (extraMoney >= Bid_price1)
 				{
 					extraMoney -= Bid_price1;
 					PlayerPrefs.SetInt("PlayerMoney", extraMoney);
@@ -535,8 +539,9 @@ public class AuctionManager : MonoBehaviour
 			else if (priceP2 > Bid_price2)
 			{
 				int minRaise = Bid_price1 + (int)(Bid_price1 * 0.1f);
-				int maxRaise = Bid_price1 * 2;
-				if (minRaise <= (cityPrice + (cityPrice * 0.1f)))
+				// The computer never bids more than it owns: short of the least raise, player 1's bid stands.
+				int maxRaise = System.Math.Min(Bid_price1 * 2, priceP2);
+				if (minRaise <= (cityPrice + (cityPrice * 0.1f)) && minRaise <= priceP2)
 				{
 					if (minRaise > cityPrice)
 					{
@@ -625,6 +630,8 @@ public class AuctionManager : MonoBehaviour
 					biddingTxt.text = "·¤´ŒØêÅUÚU ·Ô¤ Âæâ ¥æÏæÚU ×êËØ âð Öè ·¤× Âñâð ãñ";
 				}
 				StartCoroutine(waitForPlayer1());
+				// Player 1's bid has won: its buttons stay off while waitForPlayer1 settles it.
+				yield break;
 			}
 
 			bidBtnP1.interactable = true;
@@ -678,9 +685,10 @@ public class AuctionManager : MonoBehaviour
 			sliderP1.minValue = Bid_price1;
 		}
 
-		bidBtnP1.interactable = true;
-		foldBtnP1.interactable = true;
-		sliderP1.interactable = true;
+		// Player 1 answers only a bid it can meet; otherwise waitForDualPlayerP2 settles the auction.
+		bidBtnP1.interactable = priceP1 >= Bid_price2;
+		foldBtnP1.interactable = priceP1 >= Bid_price2;
+		sliderP1.interactable = priceP1 >= Bid_price2;
 		bidBtnP2.interactable = false;
 		foldBtnP2.interactable = false;
 		sliderP2.interactable = false;
@@ -699,7 +707,7 @@ public class AuctionManager : MonoBehaviour
 		{
 			cn = PlayerPrefs.GetInt("Player2MoneyDual");
 
-			if (cn > Bid_price2)
+			if (cn >= Bid_price2)
 			{
 				cn = cn - Bid_price2;
 				PlayerPrefs.SetInt("Player2MoneyDual", cn);
@@ -765,7 +773,7 @@ public class AuctionManager : MonoBehaviour
 		{
 			cn = PlayerPrefs.GetInt("Player2Money");
 
-			if (cn > Bid_price2)
+			if (cn >= Bid_price2)
 			{
 				cn = cn - Bid_price2;
 				PlayerPrefs.SetInt("Player2Money", cn);
@@ -838,7 +846,7 @@ public class AuctionManager : MonoBehaviour
 		maxValueOfPlayer = 2;
 		int cn = PlayerPrefs.GetInt("PlayerMoney");
 
-		if (cn > Bid_price1)
+		if (cn >= Bid_price1)
 		{
 			cn = cn - Bid_price1;
 			PlayerPrefs.SetInt("PlayerMoney", cn);

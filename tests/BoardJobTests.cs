@@ -268,6 +268,31 @@ public class BoardJobTests
 		Game.Click("auctionOK");
 		Assert.False(Game.Shown("auctionWinPanel"));
 		Assert.Equal(1, RollDice.playerSelected);
+
+		// The computer short of its least raise lets player 1's bid stand.
+		Game.Launch();
+		PlayerPrefs.SetInt("Player2Money", 320);
+		Game.Click("computerBtn");
+		Game.Roll(1, () => Random.Range(0, 4) != 0);
+		Game.Click("auctionBtn");
+		Game.Set("sliderP1", 300);
+		Game.Click("bidBtnP1");
+		Game.Wait(1);
+		Assert.Equal("Player 1 bought city in ₹ 300/-", Game.Label("auction_win_name"));
+		Assert.Equal(320, Game.Money("Player2Money"));
+
+		// The computer with only the base price: player 1's winning bid is settled with its buttons off.
+		Game.Launch();
+		PlayerPrefs.SetInt("Player2Money", 200);
+		Game.Click("computerBtn");
+		Game.Roll(1, () => Random.Range(0, 4) != 0);
+		Game.Click("auctionBtn");
+		Game.Click("bidBtnP1");
+		Game.Wait(1);
+		Assert.Equal("Computer has less money then base price", Game.Label("biddingTxt"));
+		Assert.False(Game.On("foldBtnP1"));
+		Game.Wait(1);
+		Assert.Equal("Player 1 bought city in ₹ 200/-", Game.Label("auction_win_name"));
 	}
 
 	[Fact]
@@ -292,6 +317,21 @@ public class BoardJobTests
 		Assert.True(Game.Shown("player2home1"));
 		Game.Click("auctionOK");
 		Assert.Equal(1, RollDice.playerSelected);
+
+		// Player 1 short of player 2's bid: player 2's win is settled with player 1's buttons off.
+		Game.Launch();
+		PlayerPrefs.SetInt("PlayerMoney", 300);
+		Game.Click("dualPlayerBtn");
+		Game.Roll(1);
+		Game.Click("auctionBtn");
+		Game.Set("sliderP1", 300);
+		Game.Click("bidBtnP1");
+		Game.Set("sliderP2", 400);
+		Game.Click("bidBtnP2");
+		Assert.False(Game.On("bidBtnP1"));
+		Game.Wait(1);
+		Assert.Equal("Player 2 bought city in ₹ 400/-", Game.Label("auction_win_name"));
+		Assert.Equal(19600, Game.Money("Player2MoneyDual"));
 	}
 
 	[Fact]
