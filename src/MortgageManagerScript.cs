@@ -30,9 +30,8 @@ public class MortgageManagerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Any left click or tap is raycast, so this runs whether or not the mortgage panel is
-        // open.
-        if (Input.GetMouseButtonDown(0))
+        // A left click or tap is raycast only while the mortgage panel is open.
+        if (Input.GetMouseButtonDown(0) && MortgagePanel.activeSelf)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 
@@ -389,10 +388,10 @@ public class MortgageManagerScript : MonoBehaviour
                         }
                     }
                 }
-                else
+                else if (RollDice.playerSelected == 0)
                 {
-                    // Against the computer this branch always uses player 1's key and flags,
-                    // because taps are only matched to player 1's tags when playerSelected is 0.
+                    // Against the computer only player 1 mortgages here, with its own key and
+                    // flags; a tap on the computer's city during its turn pays nothing.
                     int a = PlayerPrefs.GetInt("PlayerMoney");
                     if (playerMoving.mortCity[city_no] == false)
                     {

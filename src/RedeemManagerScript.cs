@@ -27,8 +27,8 @@ public class RedeemManagerScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Clicks are read every frame, so this acts whether or not RedeemPanel is showing.
-        if (Input.GetMouseButtonDown(0))
+        // Clicks are read only while RedeemPanel is showing.
+        if (Input.GetMouseButtonDown(0) && RedeemPanel.activeSelf)
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
@@ -343,10 +343,9 @@ public class RedeemManagerScript : MonoBehaviour
                         int rd_amount = PlayerPrefs.GetInt("PlayerMoney");
                         Debug.Log("-------------------------");
 
-                        // The test is strictly greater, so money equal to the price is treated as
-                        // too little. For example, 500 against a price of 500 shows the notice,
-                        // while 501 leaves 1.
-                        if (rd_amount > RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
+                        // Money equal to the price pays it. For example, 500 against a price of
+                        // 500 leaves 0, while 499 shows the notice.
+                        if (rd_amount >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
                             rd_amount -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
@@ -391,7 +390,7 @@ public class RedeemManagerScript : MonoBehaviour
                         int rd_amount = PlayerPrefs.GetInt("PlayerMoney");
                         Debug.Log("-------------------------");
 
-                        if (rd_amount > RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
+                        if (rd_amount >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
                             rd_amount -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
@@ -424,9 +423,8 @@ public class RedeemManagerScript : MonoBehaviour
                         Debug.Log("-------------------------");
                         int rd_amount = PlayerPrefs.GetInt("Player2MoneyDual");
 
-                        // The same strict greater-than rule applies here: an exact balance cannot
-                        // pay.
-                        if (rd_amount > RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i])
+                        // The same rule applies here: an exact balance pays.
+                        if (rd_amount >= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
                             rd_amount -= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i];

@@ -358,6 +358,18 @@ public class BoardJobTests
 		Assert.Equal(Color.white, Game.Tile(2));
 		Assert.Equal(Color.red, Game.Tile(1));
 		Assert.True(Game.On("TradeBtn"));
+
+		// Against the computer, a tap on its city during its turn, the panel still open, mortgages nothing.
+		Game.Board();
+		Game.ComputerRolls(1);
+		Game.Wait(2.1f);
+		Game.Buy(3);
+		Game.Click("MortgageBtn");
+		Game.Click("endTurn");
+		int money = Game.Money("PlayerMoney");
+		Game.Tap("Cube (1)");
+		Assert.Equal(money, Game.Money("PlayerMoney"));
+		Assert.False(playerMoving.mortCity[1] || playerMoving.player2Mort_city[1]);
 	}
 
 	[Fact]

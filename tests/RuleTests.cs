@@ -92,7 +92,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void RedeemIsRefusedWhenTheMoneyOnlyEqualsTheMortgageValue()
+	public void RedeemIsRefusedWhenTheMoneyIsBelowTheMortgageValue()
 	{
 		Game.Launch();
 		PlayerPrefs.SetInt("PlayerMoney", 1000);
@@ -102,12 +102,13 @@ public class RuleTests
 		Game.Tap("Cube (1)");
 		Game.Click("MortgagePanelCancel");
 		Assert.Equal(500, Game.Money("PlayerMoney"));
+		PlayerPrefs.SetInt("PlayerMoney", 499);
 
 		Game.Click("RedeemBtn");
 		Game.Tap("Cube (1)");
 		Assert.True(Game.Shown("PlayerRedeemMoneyLessPanel"));
 		Assert.True(playerMoving.mortCity[1]);
-		Assert.Equal(500, Game.Money("PlayerMoney"));
+		Assert.Equal(499, Game.Money("PlayerMoney"));
 		Assert.Equal(Color.red, Game.Tile(1));
 		Game.Wait(2);
 		Assert.False(Game.Shown("PlayerRedeemMoneyLessPanel"));
