@@ -92,7 +92,7 @@ public class MainPlayerMove : playerMoving
     	// any other time stays pending.
     	if(Admanager.isRewarded)
     	{
-    		if(GameObject.Find("JailPanel").activeSelf == true)
+    		if(JailPanel.activeSelf == true)
     		{
     			Admanager.isRewarded = false;
 		    	jail_watchVideo = true;

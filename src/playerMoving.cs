@@ -118,9 +118,12 @@ public class playerMoving : MonoBehaviour
             }
             else
             {
-                // This is called on every fixed step of the second half, so the sound restarts
-                // each tick until landing.
-                move.Play();
+                // The sound starts on the first fixed step of the second half and plays through
+                // to the landing.
+                if (t - step <= 0.5)
+                {
+                    move.Play();
+                }
                 objectToMove.position = Vector3.Lerp(new Vector3(midPos.x, 1, midPos.z), b, (t * 2) - 1); // Move objectToMove closer to b
 
             }
