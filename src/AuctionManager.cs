@@ -467,18 +467,18 @@ public class AuctionManager : MonoBehaviour
 
 
 			int random = UnityEngine.Random.Range(0, 4);
-			int extraMoney;
+			int player1Money;
 
 			if (random == 0)
 			{
 				max = Bid_price1;
 				maxValueOfPlayer = 1;
-				extraMoney = PlayerPrefs.GetInt("PlayerMoney");
-				if (extraMoney >= Bid_price1)
+				player1Money = PlayerPrefs.GetInt("PlayerMoney");
+				if (player1Money >= Bid_price1)
 				{
-					extraMoney -= Bid_price1;
-					PlayerPrefs.SetInt("PlayerMoney", extraMoney);
-					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + extraMoney.ToString() + "/-";
+					player1Money -= Bid_price1;
+					PlayerPrefs.SetInt("PlayerMoney", player1Money);
+					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + player1Money.ToString() + "/-";
 					player1BidValue.text = string.Empty;
 					player2BidValue.text = string.Empty;
 					if (lang_no == 1)
@@ -587,10 +587,10 @@ public class AuctionManager : MonoBehaviour
 				{
 					max = Bid_price1;
 					maxValueOfPlayer = 1;
-					extraMoney = PlayerPrefs.GetInt("PlayerMoney");
-					extraMoney -= Bid_price1;
-					PlayerPrefs.SetInt("PlayerMoney", extraMoney);
-					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + extraMoney.ToString() + "/-";
+					player1Money = PlayerPrefs.GetInt("PlayerMoney");
+					player1Money -= Bid_price1;
+					PlayerPrefs.SetInt("PlayerMoney", player1Money);
+					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + player1Money.ToString() + "/-";
 					player1BidValue.text = string.Empty;
 					player2BidValue.text = string.Empty;
 					if (lang_no == 1)
@@ -701,17 +701,17 @@ public class AuctionManager : MonoBehaviour
 		btn_click.Play();
 		max = Bid_price2;
 		maxValueOfPlayer = 2;
-		int cn = 0;
+		int winnerMoney = 0;
 
 		if (MainMenu.isPlayingTypeDual == true)
 		{
-			cn = PlayerPrefs.GetInt("Player2MoneyDual");
+			winnerMoney = PlayerPrefs.GetInt("Player2MoneyDual");
 
-			if (cn >= Bid_price2)
+			if (winnerMoney >= Bid_price2)
 			{
-				cn = cn - Bid_price2;
-				PlayerPrefs.SetInt("Player2MoneyDual", cn);
-				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player2Price.text = "₹ " + cn.ToString() + "/-";
+				winnerMoney = winnerMoney - Bid_price2;
+				PlayerPrefs.SetInt("Player2MoneyDual", winnerMoney);
+				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player2Price.text = "₹ " + winnerMoney.ToString() + "/-";
 				player1BidValue.text = string.Empty;
 				player2BidValue.text = string.Empty;
 				if (lang_no == 1)
@@ -771,13 +771,13 @@ public class AuctionManager : MonoBehaviour
 		}
 		else
 		{
-			cn = PlayerPrefs.GetInt("Player2Money");
+			winnerMoney = PlayerPrefs.GetInt("Player2Money");
 
-			if (cn >= Bid_price2)
+			if (winnerMoney >= Bid_price2)
 			{
-				cn = cn - Bid_price2;
-				PlayerPrefs.SetInt("Player2Money", cn);
-				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player2Price.text = "₹ " + cn.ToString() + "/-";
+				winnerMoney = winnerMoney - Bid_price2;
+				PlayerPrefs.SetInt("Player2Money", winnerMoney);
+				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player2Price.text = "₹ " + winnerMoney.ToString() + "/-";
 				player1BidValue.text = string.Empty;
 				player2BidValue.text = string.Empty;
 				if (lang_no == 1)
@@ -844,13 +844,13 @@ public class AuctionManager : MonoBehaviour
 		btn_click.Play();
 		max = Bid_price2;
 		maxValueOfPlayer = 2;
-		int cn = PlayerPrefs.GetInt("PlayerMoney");
+		int winnerMoney = PlayerPrefs.GetInt("PlayerMoney");
 
-		if (cn >= Bid_price1)
+		if (winnerMoney >= Bid_price1)
 		{
-			cn = cn - Bid_price1;
-			PlayerPrefs.SetInt("PlayerMoney", cn);
-			RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + cn.ToString() + "/-";
+			winnerMoney = winnerMoney - Bid_price1;
+			PlayerPrefs.SetInt("PlayerMoney", winnerMoney);
+			RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().player1Price.text = "₹ " + winnerMoney.ToString() + "/-";
 			RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().AuctionPanel.SetActive(false);
 			completeAuctionWinPlayer();
 			auctionWinPanel.SetActive(true);
@@ -907,18 +907,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 1)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 8)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "home" + citynoForAuction;
@@ -928,18 +928,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 10)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 17)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 
 
@@ -950,19 +950,19 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 19)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 
 			else if (citynoForAuction == 26)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "home" + citynoForAuction;
@@ -972,18 +972,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 28)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 35)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[0].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "home" + citynoForAuction;
@@ -1001,18 +1001,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 1)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 8)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, -3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, -3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "player2home" + citynoForAuction;
@@ -1022,18 +1022,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 10)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 17)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 
 
@@ -1044,19 +1044,19 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 19)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 
 			else if (citynoForAuction == 26)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "player2home" + citynoForAuction;
@@ -1066,18 +1066,18 @@ public class AuctionManager : MonoBehaviour
 		{
 			if (citynoForAuction == 28)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else if (citynoForAuction == 35)
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 			else
 			{
-				var leavingObj = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
-				leavingObj.name = "player2home" + citynoForAuction;
+				var home = Instantiate(RollDice.playerArray[1].GetComponent<playerMoving>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<playerMoving>().points[citynoForAuction].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
+				home.name = "player2home" + citynoForAuction;
 			}
 
 			GameObject.Find("Cube (" + citynoForAuction + ")").tag = "player2home" + citynoForAuction;

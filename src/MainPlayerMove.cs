@@ -328,13 +328,12 @@ public class MainPlayerMove : playerMoving
                             RentTxt.text = RentValue[j] + "";
                             MortgageTxt.text = MortgageValue[j] + "";
                             PriceText.text = "₹ " + PriceValue[j].ToString() + "/-";
-                            int price2 = PlayerPrefs.GetInt(playerprefLabel);
                             buy_Btn_cityPanel.onClick.RemoveAllListeners();
                             buy_Btn_cityPanel.onClick.AddListener(delegate { buyBtn(); });
 
                             // The Buy button is disabled when the player's balance is below the
                             // city price, so buying needs balance >= price.
-                            if (price2 < PriceValue[j])
+                            if (playerMoney < PriceValue[j])
                             {
                                 buy_Btn_cityPanel.interactable = false;
                             }
@@ -345,7 +344,6 @@ public class MainPlayerMove : playerMoving
                         }
                         else
                         {
-                            int price2 = PlayerPrefs.GetInt(playerprefLabel);
                             if (RollDice.playerSelected == 0)
                             {
                                 // Rent is charged only when the opponent owns the square and it is
@@ -385,20 +383,20 @@ public class MainPlayerMove : playerMoving
                                         // same.
                                         if (MainMenu.isPlayingTypeDual)
                                         {
-                                            int price3 = PlayerPrefs.GetInt("Player2MoneyDual");
-                                            price3 = price3 + RentValue[j];
-                                            PlayerPrefs.SetInt("Player2MoneyDual", price3);
-                                            player_2PriceTxt.text = "₹ " + price3 + "/-";
+                                            int ownerMoney = PlayerPrefs.GetInt("Player2MoneyDual");
+                                            ownerMoney = ownerMoney + RentValue[j];
+                                            PlayerPrefs.SetInt("Player2MoneyDual", ownerMoney);
+                                            player_2PriceTxt.text = "₹ " + ownerMoney + "/-";
                                         }else{
-                                            int price3 = PlayerPrefs.GetInt("Player2Money");
-                                            price3 = price3 + RentValue[j];
-                                            PlayerPrefs.SetInt("Player2Money", price3);
-                                            player_2PriceTxt.text = "₹ " + price3 + "/-";
+                                            int ownerMoney = PlayerPrefs.GetInt("Player2Money");
+                                            ownerMoney = ownerMoney + RentValue[j];
+                                            PlayerPrefs.SetInt("Player2Money", ownerMoney);
+                                            player_2PriceTxt.text = "₹ " + ownerMoney + "/-";
                                         }
 
-                                        price2 = price2 - RentValue[j];
-                                        PlayerPrefs.SetInt(playerprefLabel, price2);
-                                        total_PriceTxt.text = "₹ " + price2.ToString() + "/-";
+                                        playerMoney = playerMoney - RentValue[j];
+                                        PlayerPrefs.SetInt(playerprefLabel, playerMoney);
+                                        total_PriceTxt.text = "₹ " + playerMoney.ToString() + "/-";
                                         StartCoroutine(waitForTaxPanel());
                                     }
                                     else
@@ -438,13 +436,13 @@ public class MainPlayerMove : playerMoving
                                         rentValueInRentPanel.text = "₹ " + RentValue[j].ToString() + "/-";
                                         // When player 2 pays rent, the receiver is always player
                                         // 1's "PlayerMoney" key.
-                                        int myPrice = PlayerPrefs.GetInt("PlayerMoney");
-                                        myPrice = myPrice + RentValue[j];
-                                        PlayerPrefs.SetInt("PlayerMoney", myPrice);
-                                        price2 = price2 - RentValue[j];
-                                        PlayerPrefs.SetInt(playerprefLabel, price2);
-                                        player_2PriceTxt.text = "₹ " + myPrice + "/-";
-                                        total_PriceTxt.text = "₹ " + price2.ToString() + "/-";
+                                        int ownerMoney = PlayerPrefs.GetInt("PlayerMoney");
+                                        ownerMoney = ownerMoney + RentValue[j];
+                                        PlayerPrefs.SetInt("PlayerMoney", ownerMoney);
+                                        playerMoney = playerMoney - RentValue[j];
+                                        PlayerPrefs.SetInt(playerprefLabel, playerMoney);
+                                        player_2PriceTxt.text = "₹ " + ownerMoney + "/-";
+                                        total_PriceTxt.text = "₹ " + playerMoney.ToString() + "/-";
                                         StartCoroutine(waitForTaxPanel());
                                     }
                                     else
@@ -498,20 +496,20 @@ public class MainPlayerMove : playerMoving
                 {
                     if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 1)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x - 0.5f), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x - 0.5f), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
                         // The house is named tagName plus the square number so it can be found
                         // later by name.
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 8)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x + 0.4f), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x + 0.4f), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x), 0.1f, (-3.3f)), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     // The cube's new tag must exist in Unity's tag list, because Unity throws an
                     // error when an undefined tag is assigned.
@@ -521,18 +519,18 @@ public class MainPlayerMove : playerMoving
                 {
                     if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 10)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z + 0.3f)), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z + 0.3f)), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 17)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z - 0.3f)), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z - 0.3f)), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z)), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(-4.5f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z)), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     GameObject.Find("Cube (" + cityPanelPoints[j] + ")").tag = tagName + cityPanelPoints[j];
                 }
@@ -540,18 +538,18 @@ public class MainPlayerMove : playerMoving
                 {
                     if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 19)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x + 0.4f), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x + 0.4f), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 26)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x - 0.5f), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x - 0.5f), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3((points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.x), 0.1f, (3.3f)), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     GameObject.Find("Cube (" + cityPanelPoints[j] + ")").tag = tagName + cityPanelPoints[j];
                 }
@@ -559,18 +557,18 @@ public class MainPlayerMove : playerMoving
                 {
                     if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 28)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z - 0.3f)), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z - 0.3f)), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo == 35)
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z + 0.3f)), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z + 0.3f)), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     else
                     {
-                        GameObject homeInstane = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z)), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        homeInstane.name = tagName + cityPanelPoints[j];
+                        GameObject home = Instantiate(HomeImg, new Vector3(4.4f, 0.1f, (points[RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo].transform.position.z)), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = tagName + cityPanelPoints[j];
                     }
                     GameObject.Find("Cube (" + cityPanelPoints[j] + ")").tag = tagName + cityPanelPoints[j];
                 }

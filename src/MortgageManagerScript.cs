@@ -344,14 +344,14 @@ public class MortgageManagerScript : MonoBehaviour
                     {
                         // Money lives in PlayerPrefs, so the new total persists across scenes and
                         // sessions, not just in the label.
-                        int a = PlayerPrefs.GetInt("PlayerMoney");
+                        int money = PlayerPrefs.GetInt("PlayerMoney");
                         // The flag check makes a second tap on an already mortgaged city pay
                         // nothing, so a city can only be mortgaged once until its flag is cleared.
                         if (playerMoving.mortCity[city_no] == false)
                         {
-                            a = a + RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
-                            PlayerPrefs.SetInt("PlayerMoney", a);
-                            RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + a.ToString() + "/-";
+                            money = money + RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
+                            PlayerPrefs.SetInt("PlayerMoney", money);
+                            RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + money.ToString() + "/-";
                             playerMoving.mortCity[city_no] = true;
                             // The first Find result is overwritten at once, so only the object
                             // named "c" plus the square index is recoloured.
@@ -373,11 +373,11 @@ public class MortgageManagerScript : MonoBehaviour
                         // mortgages never affect player 1's flags.
                         if (playerMoving.player2Mort_city[city_no] == false)
                         {
-                            int a = PlayerPrefs.GetInt("Player2MoneyDual");
+                            int money = PlayerPrefs.GetInt("Player2MoneyDual");
                             Debug.Log("price  :" + RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i]);
-                            a = a + RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i];
-                            PlayerPrefs.SetInt("Player2MoneyDual", a);
-                            RollDice.playerArray[1].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + a.ToString() + "/-";
+                            money = money + RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i];
+                            PlayerPrefs.SetInt("Player2MoneyDual", money);
+                            RollDice.playerArray[1].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + money.ToString() + "/-";
                             playerMoving.player2Mort_city[city_no] = true;
                             mort_GM = GameObject.Find("Cube (" + city_no + ")");
                             mort_GM = GameObject.Find("c" + city_no);
@@ -392,12 +392,12 @@ public class MortgageManagerScript : MonoBehaviour
                 {
                     // Against the computer only player 1 mortgages here, with its own key and
                     // flags; a tap on the computer's city during its turn pays nothing.
-                    int a = PlayerPrefs.GetInt("PlayerMoney");
+                    int money = PlayerPrefs.GetInt("PlayerMoney");
                     if (playerMoving.mortCity[city_no] == false)
                     {
-                        a = a + RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageValue[i];
-                        PlayerPrefs.SetInt("PlayerMoney", a);
-                        RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + a.ToString() + "/-";
+                        money = money + RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageValue[i];
+                        PlayerPrefs.SetInt("PlayerMoney", money);
+                        RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + money.ToString() + "/-";
                         playerMoving.mortCity[city_no] = true;
                         mort_GM = GameObject.Find("Cube (" + city_no + ")");
                         mort_GM = GameObject.Find("c" + city_no);

@@ -24,9 +24,7 @@ public class SoundManager : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        int temp = PlayerPrefs.GetInt("sound");
-
-        if (temp == 0)
+        if (PlayerPrefs.GetInt("sound") == 0)
         {
             click_btn.volume = 1;
             dice.volume = 1;

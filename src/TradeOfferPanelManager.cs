@@ -231,21 +231,21 @@ public class TradeOfferPanelManager : MonoBehaviour
                         // The first and last city of each side get a small extra shift along the
                         // side. The fixed coordinate (here z = -3.3) and the y rotation (0, 90,
                         // 180, 270) place the marker on the correct side of the board.
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
                         // The marker's name must be "home" plus the city index. The dual game's
                         // player-2 offer finds and destroys it by exactly this name, so a rename
                         // breaks that step.
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 8)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -253,18 +253,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 10)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 17)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -272,18 +272,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 19)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 26)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -291,18 +291,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 28)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 35)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -398,18 +398,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 1)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 8)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -417,18 +417,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 10)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 17)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -436,18 +436,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 19)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 26)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -455,18 +455,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 28)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 35)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[0].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[0].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -556,20 +556,20 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 1)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
                         // Player-2 markers are named "player2home" plus the index. The player-1
                         // offer paths destroy them by this name.
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 8)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, -3.3f), Quaternion.Euler(new Vector3(-90, 0, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "player2home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -577,18 +577,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 10)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 17)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(-4.5f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 90, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "player2home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -596,18 +596,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 19)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x + 0.4f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 26)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x - 0.5f, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.x, 0.1f, 3.3f), Quaternion.Euler(new Vector3(-90, 180, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "player2home" + TradeManagerScript.original_city_no.ToString();
                 }
@@ -615,18 +615,18 @@ public class TradeOfferPanelManager : MonoBehaviour
                 {
                     if (TradeManagerScript.original_city_no == 28)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z - 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else if (TradeManagerScript.original_city_no == 35)
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z + 0.3f), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     else
                     {
-                        GameObject p2home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
-                        p2home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
+                        GameObject home = Instantiate(RollDice.playerArray[1].GetComponent<MainPlayerMove>().HomeImg, new Vector3(4.4f, 0.1f, RollDice.playerArray[1].GetComponent<MainPlayerMove>().points[TradeManagerScript.original_city_no].transform.position.z), Quaternion.Euler(new Vector3(-90, 270, 180)));
+                        home.name = "player2home" + TradeManagerScript.original_city_no.ToString();
                     }
                     GameObject.Find("Cube (" + TradeManagerScript.original_city_no + ")").tag = "player2home" + TradeManagerScript.original_city_no.ToString();
                 }

@@ -71,8 +71,8 @@ public class enemyMovement : playerMoving {
            
 			// The computer loses when it has no unmortgaged city left to raise money from. For
 			// example, 4 owned cities with 4 mortgaged gives 0.
-			int temp2=player2totalCities-checkMort;
-			if(temp2<=0)
+			int unmortgagedCities=player2totalCities-checkMort;
+			if(unmortgagedCities<=0)
 			{
 					Debug.Log("Computer Lose:");
 					WinnerPanel.SetActive(true);

@@ -141,10 +141,10 @@ public class playerMoving : MonoBehaviour
         {
             if (RollDice.playerSelected == 0)
             {
-                int a1 = PlayerPrefs.GetInt("PlayerMoney");
-                a1 = a1 + 1000;
-                RollDice.playerArray[0].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + a1.ToString() + "/-";
-                PlayerPrefs.SetInt("PlayerMoney", a1);
+                int money = PlayerPrefs.GetInt("PlayerMoney");
+                money = money + 1000;
+                RollDice.playerArray[0].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + money.ToString() + "/-";
+                PlayerPrefs.SetInt("PlayerMoney", money);
 
                 if (Lang_No == 1)
                 {
@@ -160,10 +160,10 @@ public class playerMoving : MonoBehaviour
             {
                 if(MainMenu.isPlayingTypeDual  == true)
                 {
-                    int a1 = PlayerPrefs.GetInt("Player2MoneyDual");
-                    a1 = a1 + 1000;
-                    PlayerPrefs.SetInt("Player2MoneyDual", a1);
-                    RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + a1.ToString() + "/-";
+                    int money = PlayerPrefs.GetInt("Player2MoneyDual");
+                    money = money + 1000;
+                    PlayerPrefs.SetInt("Player2MoneyDual", money);
+                    RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + money.ToString() + "/-";
                     if (Lang_No == 1)
                     {
                         one_round_popupTxt.text = "Player 2 passes 'Start', s/he will recieve ₹ 1000/-";
@@ -175,10 +175,10 @@ public class playerMoving : MonoBehaviour
                 }
                 else
                 {
-                    int a1 = PlayerPrefs.GetInt("Player2Money");
-                    a1 = a1 + 1000;
-                    PlayerPrefs.SetInt("Player2Money", a1);
-                    RollDice.playerArray[RollDice.playerSelected].GetComponent<enemyMovement>().player2Price.text = "₹ " + a1.ToString() + "/-";
+                    int money = PlayerPrefs.GetInt("Player2Money");
+                    money = money + 1000;
+                    PlayerPrefs.SetInt("Player2Money", money);
+                    RollDice.playerArray[RollDice.playerSelected].GetComponent<enemyMovement>().player2Price.text = "₹ " + money.ToString() + "/-";
                     if (Lang_No == 1)
                     {
                         one_round_popupTxt.text = "Computer passes 'Start', he will recieve ₹ 1000/-";

@@ -21,8 +21,7 @@ public class soundBtn : MonoBehaviour
     {
         // The icon is refreshed every frame, so it also follows changes made to the key from
         // anywhere else.
-        int temp = PlayerPrefs.GetInt("sound");
-        if (temp == 0)
+        if (PlayerPrefs.GetInt("sound") == 0)
         {
             sound.GetComponent<Image>().sprite = sound_on;
         }
@@ -33,18 +32,18 @@ public class soundBtn : MonoBehaviour
     }
     public void sound_Btn()
     {
-        int temp = PlayerPrefs.GetInt("sound");
+        int soundSetting = PlayerPrefs.GetInt("sound");
 
         // Any nonzero value counts as off and toggles back to 0.
-        if (temp == 0)
+        if (soundSetting == 0)
         {
-            temp = 1;
+            soundSetting = 1;
         }
         else
         {
-            temp = 0;
+            soundSetting = 0;
         }
 
-        PlayerPrefs.SetInt("sound", temp);
+        PlayerPrefs.SetInt("sound", soundSetting);
     }
 }
