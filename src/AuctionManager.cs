@@ -36,7 +36,7 @@ public class AuctionManager : MonoBehaviour
 	int priceP2;
 	int lang_no;
 	bool buttonLocked;
-	System.Timers.Timer t = new System.Timers.Timer(1000);
+	Timer t = new Timer(1000);
 	void Start()
 	{
 		
@@ -92,7 +92,7 @@ public class AuctionManager : MonoBehaviour
 			if (RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityPanelPoints[i] ==
 				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().playerMoveNo)
 			{
-				auc_cityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i].ToString();
+				auc_cityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i];
 				cityPrice = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i];
 				citynoForAuction = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityPanelPoints[i];
 			}
@@ -155,7 +155,7 @@ public class AuctionManager : MonoBehaviour
 			}
 			else
 			{
-				player1FoldBtn(); ;
+				player1FoldBtn();
 			}
 		}
 		else
@@ -213,7 +213,7 @@ public class AuctionManager : MonoBehaviour
 			{
 				biddingTxt.text = "ç¹ÜæÇ¸è 1 ÕôÜè Ü»æ ÚUãæ ãñ";
 			}
-			player2FoldBtn(); ;
+			player2FoldBtn();
 		}
 	}
 
@@ -466,7 +466,7 @@ public class AuctionManager : MonoBehaviour
 		{
 
 
-			int random = UnityEngine.Random.Range(0, 4);
+			int random = Random.Range(0, 4);
 			int player1Money;
 
 			if (random == 0)
@@ -549,7 +549,7 @@ public class AuctionManager : MonoBehaviour
 					}
 					else
 					{
-						Bid_price2 = UnityEngine.Random.Range(minRaise, maxRaise);
+						Bid_price2 = Random.Range(minRaise, maxRaise);
 					}
 
 					sliderP2.value = Bid_price2;

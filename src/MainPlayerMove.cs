@@ -324,7 +324,7 @@ public class MainPlayerMove : playerMoving
                         {
                             cityNo = j;
                             cityPanel.SetActive(true);
-                            CityNameTxt.text = cityName[j] + "";
+                            CityNameTxt.text = cityName[j];
                             RentTxt.text = RentValue[j] + "";
                             MortgageTxt.text = MortgageValue[j] + "";
                             PriceText.text = "₹ " + PriceValue[j].ToString() + "/-";
@@ -805,7 +805,7 @@ public class MainPlayerMove : playerMoving
     {
     	// The ad is requested only when the network is reachable and an ad is ready. If no ad is
     	// ready, nothing is shown and the jail panel stays open.
-    	if(UnityEngine.Application.internetReachability != NetworkReachability.NotReachable)  // internet connection
+    	if(Application.internetReachability != NetworkReachability.NotReachable)  // internet connection
 		{
 			if (Advertisement.IsReady())
 	        {

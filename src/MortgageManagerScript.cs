@@ -433,8 +433,8 @@ public class MortgageManagerScript : MonoBehaviour
         MortgagePanel.SetActive(false);
         RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.interactable = true;
         RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.interactable = true;
-        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.GetComponent<UnityEngine.UI.Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().tradeEnable;
-        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.GetComponent<UnityEngine.UI.Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().redeemEnable;
+        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().tradeEnable;
+        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().redeemEnable;
         // Goes through all 36 squares, so an object named "c0" to "c35" must exist for each one or
         // the colour access fails.
         for (int i = 0; i < 36; i++)

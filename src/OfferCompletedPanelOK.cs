@@ -38,8 +38,8 @@ public class OfferCompletedPanelOK : MonoBehaviour
         }
         RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.interactable = true;
         RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.interactable = true;
-        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.GetComponent<UnityEngine.UI.Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().mortgageEnable;
-        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.GetComponent<UnityEngine.UI.Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().redeemEnable;
+        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().mortgageEnable;
+        RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().redeemEnable;
         // Same rule as in cancelBtn: End Turn appears only when no dice or End Turn button is
         // already showing.
         if (!(RollDice.playerArray[RollDice.playerSelected].GetComponent<MainPlayerMove>().endTurn.gameObject.activeSelf) && !(RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().diceBtn.gameObject.activeSelf))

@@ -35,7 +35,7 @@ public class TradeManagerScript : MonoBehaviour
     {
 		if (Input.GetMouseButtonDown(0))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hitInfo;
 			if (Physics.Raycast(ray, out hitInfo))
 			{
@@ -59,7 +59,7 @@ public class TradeManagerScript : MonoBehaviour
 								{
 									tradeOfferPanel.SetActive(true);
 
-									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i].ToString();
+									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i];
 									tradeCityPrice.text = "₹" + RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i].ToString();
 
 									// These static fields carry the offered city's price, owner
@@ -87,7 +87,7 @@ public class TradeManagerScript : MonoBehaviour
 								{
 									tradeOfferPanel.SetActive(true);
 
-									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i].ToString();
+									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i];
 									tradeCityPrice.text = "₹" + RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i].ToString();
 
 									original_price_value = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i];
@@ -116,7 +116,7 @@ public class TradeManagerScript : MonoBehaviour
 								{
 									tradeOfferPanel.SetActive(true);
 
-									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i].ToString();
+									tradeCityName.text = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().cityName[i];
 									tradeCityPrice.text = "₹" + RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i].ToString();
 
 									original_price_value = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().PriceValue[i];

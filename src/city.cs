@@ -49,7 +49,7 @@ public class city : MonoBehaviour {
 		cityPriceValue.text = "₹ " + city_price + "/-";
 		
 		
-		cityImg.GetComponent<Image>().sprite = city_img;
+		cityImg.sprite = city_img;
 		
 		
 		

@@ -251,7 +251,7 @@ public class enemyMovement : playerMoving {
 								{
 									cityPanel.SetActive (true);
 									
-									CityNameTxt.text = cityName[j].ToString ();
+									CityNameTxt.text = cityName[j];
 									RentTxt.text = RentValue[j].ToString();
 									MortgageTxt.text = MortgageValue[j].ToString();
 									PriceText.text = "₹ " + PriceValue [j].ToString () + "/-";

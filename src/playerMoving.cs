@@ -11,7 +11,7 @@ public class playerMoving : MonoBehaviour
 {
     public GameObject resetValuesObj;
     public GameObject OneRoundCompletedPopup, floatingTxt;
-    public UnityEngine.UI.Text one_round_popupTxt;
+    public Text one_round_popupTxt;
     public Button one_round_popup_btn;
     public GameObject[] points;
     public int playerMoveNo;
@@ -29,9 +29,9 @@ public class playerMoving : MonoBehaviour
     /// and PriceValue[i] belong to that square.
     /// </summary>
     public int[] cityPanelPoints, RentValue, MortgageValue, PriceValue;
-    public UnityEngine.UI.Text CityNameTxt, RentTxt, MortgageTxt, PriceText;
+    public Text CityNameTxt, RentTxt, MortgageTxt, PriceText;
     public GameObject cityPanel, RentPanel, income_CommunityPanel, AuctionPanel, JailPanel, ParkingPanel, HotelPanel, chancePanel, WinnerPanel, bidPriceLowPanel;
-    public UnityEngine.UI.Text rentGiverName, rentTakerName, rentValueInRentPanel, taxName, chanceTxt, bidPriceLowPanelTxt;
+    public Text rentGiverName, rentTakerName, rentValueInRentPanel, taxName, chanceTxt, bidPriceLowPanelTxt;
     public GameObject rentGiverImg, rentTakerImg;
     public Sprite rent_p1Img, rent_p2Img;
     public static bool enemyTurn = false;
@@ -267,9 +267,9 @@ public class playerMoving : MonoBehaviour
                 TradeBtn.interactable = true;
                 MortgageBtn.interactable = true;
                 RedeemBtn.interactable = true;
-                TradeBtn.GetComponent<UnityEngine.UI.Image>().sprite = tradeEnable;
-                MortgageBtn.GetComponent<UnityEngine.UI.Image>().sprite = mortgageEnable;
-                RedeemBtn.GetComponent<UnityEngine.UI.Image>().sprite = redeemEnable;
+                TradeBtn.GetComponent<Image>().sprite = tradeEnable;
+                MortgageBtn.GetComponent<Image>().sprite = mortgageEnable;
+                RedeemBtn.GetComponent<Image>().sprite = redeemEnable;
             }
         }
         else
@@ -300,9 +300,9 @@ public class playerMoving : MonoBehaviour
                     TradeBtn.interactable = false;
                     MortgageBtn.interactable = false;
                     RedeemBtn.interactable = false;
-                    TradeBtn.GetComponent<UnityEngine.UI.Image>().sprite = tradeDisable;
-                    MortgageBtn.GetComponent<UnityEngine.UI.Image>().sprite = mortgageDisable;
-                    RedeemBtn.GetComponent<UnityEngine.UI.Image>().sprite = redeemDisable;
+                    TradeBtn.GetComponent<Image>().sprite = tradeDisable;
+                    MortgageBtn.GetComponent<Image>().sprite = mortgageDisable;
+                    RedeemBtn.GetComponent<Image>().sprite = redeemDisable;
                     GameObject.FindGameObjectWithTag("ui").GetComponent<RollDice>().dice_roll();
                 }
             }

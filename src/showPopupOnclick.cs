@@ -18,8 +18,8 @@ public class showPopupOnclick : MonoBehaviour
 		{
 			// Physics.Raycast only hits objects with a collider, so a tile needs a collider to
 			// react to a tap.
-			Ray ray = Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition);
-			RaycastHit hitInfo; ;
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			RaycastHit hitInfo;
 			if (Physics.Raycast(ray, out hitInfo) )
 			{
 				// Hits on anything without a city component are ignored, so taps on the board's
