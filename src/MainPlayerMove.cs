@@ -7,10 +7,6 @@ using UnityEngine.Networking;
 
 public class MainPlayerMove : playerMoving
 {
-    /// <summary>
-    /// Each component instance keeps its money under its own PlayerPrefs key, named by this label,
-    /// so each player object needs a distinct label.
-    /// </summary>
     public Canvas canvas;
     public Text total_PriceTxt;
     public Text player_2PriceTxt;
@@ -18,6 +14,8 @@ public class MainPlayerMove : playerMoving
     public Material playerMat;
     public Button endTurn, buy_Btn_cityPanel, jail_PayBtn, jail_RollBtn, jail_WatchVideoBtn;
     /// <summary>
+    /// Each component instance keeps its money under its own PlayerPrefs key, named by
+    /// playerprefLabel, so each player object needs a distinct label.
     /// tagName prefixes the names of house objects and the tags of board cubes this player buys, so
     /// the same square number gives different names for each player.
     /// </summary>
