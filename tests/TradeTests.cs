@@ -1,7 +1,7 @@
 using Xunit;
 
-/// <summary>The faults mended by following the jobs.</summary>
-public class FaultTests
+/// <summary>Trades: the money each side shows after a dual trade, and a second trade in one game.</summary>
+public class TradeTests
 {
 	[Fact]
 	public void DualTradeShowsEachPlayersOwnMoney()

@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of the board, one short test each.</summary>
-public class BoardJobTests
+/// <summary>What the players do on the board, one short test each.</summary>
+public class BoardTests
 {
 	static Vector3 At(string name)
 	{

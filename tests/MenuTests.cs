@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs of the menu, and those that span a launch.</summary>
-public class MenuJobTests
+/// <summary>What the menu offers, and what a restart keeps.</summary>
+public class MenuTests
 {
 	static Text Txt(string name)
 	{
