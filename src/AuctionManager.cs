@@ -36,11 +36,11 @@ public class AuctionManager : MonoBehaviour
 	int priceP2;
 	int lang_no;
 	bool buttonLocked;
-	Timer t = new Timer(1000);
+	Timer buttonLockTimer = new Timer(1000);
 	void Start()
 	{
 		
-		t.Elapsed += (sender, args) => {
+		buttonLockTimer.Elapsed += (sender, args) => {
 			resetFlag();
 		};
 		
@@ -1090,6 +1090,6 @@ public class AuctionManager : MonoBehaviour
 	public void resetFlag()
 	{
 		buttonLocked = false;
-		t.Enabled = false;
+		buttonLockTimer.Enabled = false;
 	}
 }

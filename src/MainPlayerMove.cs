@@ -109,7 +109,7 @@ public class MainPlayerMove : playerMoving
     {
     	langNo = PlayerPrefs.GetInt("lang");
 
-    	int totalValue = 0, total = 0;
+    	int mortgagedCities = 0, ownedCities = 0;
     	// A player can reach zero or less because the tax, rent and jail charges below never stop
     	// at zero.
     	int playerMoney = PlayerPrefs.GetInt(playerprefLabel);
@@ -118,7 +118,7 @@ public class MainPlayerMove : playerMoving
     	// still unmortgaged, the money-less panel opens instead.
     	if(playerMoney <= 0)
     	{
-			totalValue = 0;
+			mortgagedCities = 0;
     		if(MainMenu.isPlayingTypeDual)
 			{
 				// The board has 36 squares, and the ownership and mortgage arrays are indexed by
@@ -131,22 +131,22 @@ public class MainPlayerMove : playerMoving
 					{
                         if (mortCity[i])      // city mortgage count
                         {
-                            totalValue++;
+                            mortgagedCities++;
                         }
                         if (Player1City[i])   // player 1 citys count
                         {
-                            total++;
+                            ownedCities++;
                         }
 					}
 					else if(RollDice.playerSelected == 1)
 					{
                         if (player2Mort_city[i])      // city mortgage count
                         {
-                            totalValue++;
+                            mortgagedCities++;
                         }
                         if (Player2City[i])   // player 2 citys count
                         {
-                            total++;
+                            ownedCities++;
                         }
 					}
 				}
@@ -158,17 +158,17 @@ public class MainPlayerMove : playerMoving
 				{
 	                if (mortCity[i])      // city mortgage count
 	                {
-	                    totalValue++;
+	                    mortgagedCities++;
 	                }
 	                if (Player1City[i])   // player 1 citys count
 	                {
-	                    total++;
+	                    ownedCities++;
 	                }
 	            }
-	            Debug.Log("GlobalValue.total value :" + totalValue);
+	            Debug.Log("GlobalValue.total value :" + mortgagedCities);
 	        }
 
-            if ((total - totalValue) <= 0)
+            if ((ownedCities - mortgagedCities) <= 0)
             {
                 Debug.Log("player OUT:");
                 // The winner shown is always the opponent of the player who just ran out.

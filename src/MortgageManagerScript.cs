@@ -361,9 +361,10 @@ public class MortgageManagerScript : MonoBehaviour
                             // it only whitens cities whose flags are both false.
                             mort_GM.GetComponent<MeshRenderer>().material.color = Color.red;
                             Debug.Log("city is red:");
-                            // Each successful mortgage lowers the shared counter c2 by one.
-                            TMRPanelMAnager.c2--;
-                            Debug.Log("c2 :" + TMRPanelMAnager.c2);
+                            // Each successful mortgage lowers the shared counter mortgageableCities
+                            // by one.
+                            TMRPanelMAnager.mortgageableCities--;
+                            Debug.Log("c2 :" + TMRPanelMAnager.mortgageableCities);
                         }
                     }
 
@@ -383,8 +384,8 @@ public class MortgageManagerScript : MonoBehaviour
                             mort_GM = GameObject.Find("c" + city_no);
                             mort_GM.GetComponent<MeshRenderer>().material.color = Color.red;
                             Debug.Log("city is red:");
-                            TMRPanelMAnager.c2--;
-                            Debug.Log("c2 :" + TMRPanelMAnager.c2);
+                            TMRPanelMAnager.mortgageableCities--;
+                            Debug.Log("c2 :" + TMRPanelMAnager.mortgageableCities);
                         }
                     }
                 }
@@ -403,8 +404,8 @@ public class MortgageManagerScript : MonoBehaviour
                         mort_GM = GameObject.Find("c" + city_no);
                         mort_GM.GetComponent<MeshRenderer>().material.color = Color.red;
                         Debug.Log("city is red:");
-                        TMRPanelMAnager.c2--;
-                        Debug.Log("c2 :" + TMRPanelMAnager.c2);
+                        TMRPanelMAnager.mortgageableCities--;
+                        Debug.Log("c2 :" + TMRPanelMAnager.mortgageableCities);
                     }
                 }
                 

@@ -340,21 +340,21 @@ public class RedeemManagerScript : MonoBehaviour
                     // Nothing happens for an unmortgaged tile: no charge and no notice.
                     if (playerMoving.mortCity[city_no])
                     {
-                        int rd_amount = PlayerPrefs.GetInt("PlayerMoney");
+                        int money = PlayerPrefs.GetInt("PlayerMoney");
                         Debug.Log("-------------------------");
 
                         // Money equal to the price pays it. For example, 500 against a price of
                         // 500 leaves 0, while 499 shows the notice.
-                        if (rd_amount >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
+                        if (money >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
-                            rd_amount -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
+                            money -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
 
-                            Debug.Log("Redeemprice : " + rd_amount);
+                            Debug.Log("Redeemprice : " + money);
                             // PlayerPrefs is the only store of the balance, so the write must come
-                            // before the text is rebuilt from rd_amount.
-                            PlayerPrefs.SetInt("PlayerMoney", rd_amount);
-                            RollDice.playerArray[0].GetComponent<MainPlayerMove>().total_PriceTxt.text = "₹ " + rd_amount.ToString() + "/-";
+                            // before the text is rebuilt from money.
+                            PlayerPrefs.SetInt("PlayerMoney", money);
+                            RollDice.playerArray[0].GetComponent<MainPlayerMove>().total_PriceTxt.text = "₹ " + money.ToString() + "/-";
 
                             // Clears the mortgage flag only after payment, so a failed attempt
                             // leaves the tile mortgaged.
@@ -387,17 +387,17 @@ public class RedeemManagerScript : MonoBehaviour
                 {
                     if (playerMoving.mortCity[city_no])
                     {
-                        int rd_amount = PlayerPrefs.GetInt("PlayerMoney");
+                        int money = PlayerPrefs.GetInt("PlayerMoney");
                         Debug.Log("-------------------------");
 
-                        if (rd_amount >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
+                        if (money >= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
-                            rd_amount -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
+                            money -= RollDice.playerArray[0].GetComponent<playerMoving>().MortgageValue[i];
 
-                            Debug.Log("Redeemprice : " + rd_amount);
-                            PlayerPrefs.SetInt("PlayerMoney", rd_amount);
-                            RollDice.playerArray[0].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + rd_amount.ToString() + "/-";
+                            Debug.Log("Redeemprice : " + money);
+                            PlayerPrefs.SetInt("PlayerMoney", money);
+                            RollDice.playerArray[0].GetComponent<MainPlayerMove>().player1Price.text = "₹ " + money.ToString() + "/-";
 
                             playerMoving.mortCity[city_no] = false;
 
@@ -421,17 +421,17 @@ public class RedeemManagerScript : MonoBehaviour
                     if (playerMoving.player2Mort_city[city_no])
                     {
                         Debug.Log("-------------------------");
-                        int rd_amount = PlayerPrefs.GetInt("Player2MoneyDual");
+                        int money = PlayerPrefs.GetInt("Player2MoneyDual");
 
                         // The same rule applies here: an exact balance pays.
-                        if (rd_amount >= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i])
+                        if (money >= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i])
                         {
 
-                            rd_amount -= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i];
+                            money -= RollDice.playerArray[1].GetComponent<playerMoving>().MortgageValue[i];
 
-                            Debug.Log("Redeemprice : " + rd_amount);
-                            PlayerPrefs.SetInt("Player2MoneyDual", rd_amount);
-                            RollDice.playerArray[1].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + rd_amount.ToString() + "/-";
+                            Debug.Log("Redeemprice : " + money);
+                            PlayerPrefs.SetInt("Player2MoneyDual", money);
+                            RollDice.playerArray[1].GetComponent<MainPlayerMove>().player2Price.text = "₹ " + money.ToString() + "/-";
 
                             playerMoving.player2Mort_city[city_no] = false;
 

@@ -11,10 +11,10 @@ public class TMRPanelMAnager : MonoBehaviour
 	private GameObject un_highlightedGM;
 	public AudioSource btn_click;
 	/// <summary>
-	/// c1, c2 and c3 are used as flags, not counts: each loop stops at its first match, so each
-	/// value is only ever 0 or 1.
+	/// tradableCities, mortgageableCities and redeemableCities are used as flags, not counts: each
+	/// loop stops at its first match, so each value is only ever 0 or 1.
 	/// </summary>
-	public static int c1 = 0,c2 = 0,c3 = 0;
+	public static int tradableCities = 0,mortgageableCities = 0,redeemableCities = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -28,31 +28,31 @@ public class TMRPanelMAnager : MonoBehaviour
         // turn.
         if (!MainMenu.isPlayingTypeDual)
 		{
-			c1 = 0;
-			c2 = 0;
-			c3 = 0;
+			tradableCities = 0;
+			mortgageableCities = 0;
+			redeemableCities = 0;
 
 			if (RollDice.playerSelected == 0)
 			{
-				// c2 is set when player 1 owns at least one city that is not mortgaged, which
-				// enables mortgaging.
+				// mortgageableCities is set when player 1 owns at least one city that is not
+				// mortgaged, which enables mortgaging.
 				for (int i = 0; i < 36; i++)
 				{
 					if (playerMoving.Player1City[i] && !playerMoving.mortCity[i])
 					{
-						c2++;
+						mortgageableCities++;
 						break;
 					}
 				}
 				for (int i = 0; i < playerMoving.Player1City.Length; i++)
 				{
 
-					// c1 is set when the other player owns any city, which enables trading; the
-					// loop takes its bound from Player1City's length, so Player2City must be at
-					// least that long.
+					// tradableCities is set when the other player owns any city, which enables
+					// trading; the loop takes its bound from Player1City's length, so Player2City
+					// must be at least that long.
 					if (playerMoving.Player2City[i])
 					{
-						c1++;
+						tradableCities++;
 						break;
 					}
 				}
@@ -60,15 +60,16 @@ public class TMRPanelMAnager : MonoBehaviour
 				for (int i = 0; i < playerMoving.mortCity.Length; i++)
 				{
 
-					// c3 is set when at least one city is mortgaged, which enables redeeming.
+					// redeemableCities is set when at least one city is mortgaged, which enables
+					// redeeming.
 					if (playerMoving.mortCity[i])
 					{
-						c3++;
+						redeemableCities++;
 						break;
 					}
 				}
 
-				if (c2 > 0)
+				if (mortgageableCities > 0)
 				{
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.interactable = true;
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().mortgageEnable;
@@ -79,7 +80,7 @@ public class TMRPanelMAnager : MonoBehaviour
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().MortgageBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().mortgageDisable;
 				}
 
-				if (c1 > 0)
+				if (tradableCities > 0)
 				{
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.interactable = true;
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().tradeEnable;
@@ -90,7 +91,7 @@ public class TMRPanelMAnager : MonoBehaviour
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().TradeBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().tradeDisable;
 				}
 
-				if (c3 > 0)
+				if (redeemableCities > 0)
 				{
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.interactable = true;
 					RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().RedeemBtn.GetComponent<Image>().sprite = RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().redeemEnable;

@@ -219,7 +219,7 @@ public class TradeOfferPanelManager : MonoBehaviour
                         playerMoving.mortCity[TradeManagerScript.original_city_no] = true;
                         playerMoving.player2Mort_city[TradeManagerScript.original_city_no] = false;
                     }
-                     TMRPanelMAnager.c3--;
+                     TMRPanelMAnager.redeemableCities--;
                 }
                 // The four ranges cover indexes 1–8, 10–17, 19–26 and 28–35, one side of the board
                 // each. Indexes 0, 9, 18 and 27, and anything from 36 up, get ownership and money
@@ -392,7 +392,7 @@ public class TradeOfferPanelManager : MonoBehaviour
                         playerMoving.mortCity[TradeManagerScript.original_city_no] = true;
                         playerMoving.player2Mort_city[TradeManagerScript.original_city_no] = false;
                     }
-                    TMRPanelMAnager.c3--;
+                    TMRPanelMAnager.redeemableCities--;
                 }
                 if (TradeManagerScript.original_city_no > 0 && TradeManagerScript.original_city_no < 9)
                 {
@@ -550,7 +550,7 @@ public class TradeOfferPanelManager : MonoBehaviour
                         playerMoving.player2Mort_city[TradeManagerScript.original_city_no] = true;
                         playerMoving.mortCity[TradeManagerScript.original_city_no] = false;
                     }
-                    TMRPanelMAnager.c3--;
+                    TMRPanelMAnager.redeemableCities--;
                 }
                 if (TradeManagerScript.original_city_no > 0 && TradeManagerScript.original_city_no < 9)
                 {

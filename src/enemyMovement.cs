@@ -39,25 +39,25 @@ public class enemyMovement : playerMoving {
 	/// Resolves the square the computer landed on. A negative balance is handled first, by
 	/// mortgaging or losing; only a balance of zero or more reaches the square rules.
 	/// </summary>
-	void computer1()
+	void checkComputerCondition()
 	{
 		langNo = PlayerPrefs.GetInt("lang");
 
 		int playerMoney = PlayerPrefs.GetInt("Player2Money");
-        int checkMort;
+        int mortgagedCities;
 
 		int player2totalCities=0;
 		if(playerMoney < 0)
 		{	
 			Debug.Log("player 2 money is less 0");
-			checkMort = 0;
+			mortgagedCities = 0;
 			// Scans 36 squares, matching the length the ownership and mortgage arrays are read
 			// with here.
 			for (int j = 0; j < 36; j++)
 			{
 				if(player2Mort_city[j]== true)
 				{
-					checkMort+=1;
+					mortgagedCities+=1;
 				}
 			}
 			for (int j = 0; j < 36; j++)
@@ -71,7 +71,7 @@ public class enemyMovement : playerMoving {
            
 			// The computer loses when it has no unmortgaged city left to raise money from. For
 			// example, 4 owned cities with 4 mortgaged gives 0.
-			int unmortgagedCities=player2totalCities-checkMort;
+			int unmortgagedCities=player2totalCities-mortgagedCities;
 			if(unmortgagedCities<=0)
 			{
 					Debug.Log("Computer Lose:");
@@ -114,7 +114,7 @@ public class enemyMovement : playerMoving {
 									// name, to show it is mortgaged.
 									GameObject.Find ("c"+cityNo2).GetComponent<MeshRenderer> ().material.color = Color.gray;
 									Debug.Log ("------------------>>>>>>>>>temp2:"+playerMoney);
-									checkMort-=1;
+									mortgagedCities-=1;
 								}
                                 
 							}
@@ -421,7 +421,7 @@ public class enemyMovement : playerMoving {
 	{
 		if (RollDice.playerSelected == 1)
 		{
-			computer1();
+			checkComputerCondition();
 		}
 	}
 	public void enemyTurnOver()

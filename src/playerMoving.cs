@@ -314,11 +314,11 @@ public class playerMoving : MonoBehaviour
     /// <summary>
     /// Only sprites and scale are set; the two colour parameters are accepted but ignored.
     /// </summary>
-    public void highlightedPlayer(Sprite img, Sprite img2, Color p1, Color p2)
+    public void highlightedPlayer(Sprite player1Sprite, Sprite player2Sprite, Color p1, Color p2)
     {
-        player1Bg.sprite = img;
+        player1Bg.sprite = player1Sprite;
         player1Bg.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
-        player2Bg.sprite = img2;
+        player2Bg.sprite = player2Sprite;
         player2Bg.GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
     }
 

@@ -33,9 +33,9 @@ public class resetValuesManager : MonoBehaviour
         // This runs before the destroy loop, so city numbers are always taken from player 0's
         // cityPanelPoints.
         RollDice.playerSelected = 0;
-        TMRPanelMAnager.c1 = 0;
-        TMRPanelMAnager.c2 = 0;
-        TMRPanelMAnager.c3 = 0;
+        TMRPanelMAnager.tradableCities = 0;
+        TMRPanelMAnager.mortgageableCities = 0;
+        TMRPanelMAnager.redeemableCities = 0;
         for(int i = 0; i < 36; i++)
         {
             playerMoving.city[i] = false;
