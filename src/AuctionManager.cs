@@ -429,7 +429,7 @@ public class AuctionManager : MonoBehaviour
 		sliderP2.minValue = 0;
 		biddingTxt.text = string.Empty;
 		RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().AuctionPanel.SetActive(false);
-		completeAuctionWinComputer();
+		completeAuctionWinPlayer2();
 		auctionWinPanel.SetActive(true);
 		if (lang_no == 1)
 		{
@@ -728,7 +728,7 @@ public class AuctionManager : MonoBehaviour
 				sliderP2.minValue = 0;
 				biddingTxt.text = string.Empty;
 				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().AuctionPanel.SetActive(false);
-				completeAuctionWinComputer();
+				completeAuctionWinPlayer2();
 				auctionWinPanel.SetActive(true);
 				if (lang_no == 1)
 				{
@@ -794,7 +794,7 @@ public class AuctionManager : MonoBehaviour
 				sliderP2.minValue = 0;
 				biddingTxt.text = string.Empty;
 				RollDice.playerArray[RollDice.playerSelected].GetComponent<playerMoving>().AuctionPanel.SetActive(false);
-				completeAuctionWinComputer();
+				completeAuctionWinPlayer2();
 				auctionWinPanel.SetActive(true);
 				if (lang_no == 1)
 				{
@@ -993,7 +993,7 @@ public class AuctionManager : MonoBehaviour
 
 	}
 
-	void completeAuctionWinComputer()
+	void completeAuctionWinPlayer2()
 	{
 
 
